@@ -1,5 +1,4 @@
 using UnityEngine;
-using Piotrunio.Effects.Outline;
 
 /// <summary>
 /// Has no members, so adding it to an object changes nothing.
