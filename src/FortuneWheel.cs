@@ -132,7 +132,7 @@ public class FortuneWheel : MonoBehaviour
 			}
 			else
 			{
-				unlockMaskID = Random.Range(1,notBoughtItemsIDs.Count);
+				unlockMaskID = notBoughtItemsIDs[Random.Range(0, notBoughtItemsIDs.Count)];
 				ui.prizeIcon.sprite = Resources.Load <Sprite> ("Skins/head_" + unlockMaskID);
 				PlayerPrefs.SetInt("Item_" + unlockMaskID, 1);
 			}
