@@ -1,4 +1,4 @@
-// The engine's host part: starts a run at the Menu scene, builds scenes through Scenes, steps frames of
+// The engine's host part: starts a run at the Menu scene (or the scene its one argument names), builds scenes through Scenes, steps frames of
 // the engine stand-in and runs typed commands, one a line, from standard input.
 using System;
 using System.Collections.Generic;
@@ -12,9 +12,9 @@ using UnityStandardAssets.CrossPlatformInput;
 
 public class Host
 {
-	static void Main()
+	static void Main(string[] args)
 	{
-		var host = new Host();
+		var host = new Host(args.Length > 0 ? args[0] : "Menu");
 		string line;
 		while ((line = Console.ReadLine()) != null)
 			host.Run(line);
@@ -22,7 +22,7 @@ public class Host
 		PlayerPrefs.Save();
 	}
 
-	public Host()
+	public Host(string scene = "Menu")
 	{
 		Engine.Reset();
 		Engine.Layers[8] = "Player";
@@ -33,7 +33,7 @@ public class Host
 		Engine.BuildList.Add("Tests");
 		Engine.BuildScene = Scenes.Build;
 		SceneManager.sceneLoaded += (scene, mode) => Console.WriteLine("Scene " + scene.name + " loaded");
-		SceneManager.LoadScene("Menu");
+		SceneManager.LoadScene(scene);
 		Frames(2);
 	}
 

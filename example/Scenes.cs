@@ -276,11 +276,12 @@ static class Scenes
 		menu.endLevel = Obj("EndPanel", null, false);
 		menu.crystalsCountTxt = Add<Text>("PauseCrystals", menu.pausePanel);
 		menu.advices = Button(Add<Advice>("Advice").gameObject).gameObject;
-		// Pausing the game pauses its audio too, and going back resumes it.
+		// Pausing the game pauses its audio too; going back, replaying or leaving for the Menu resumes it.
 		Button("PauseButton", null, menu.OnPause).onClick.AddListener(() => SoundManager.Instance.PauseAllAudio());
-		Button("BackToGame", menu.pausePanel, menu.BackToGame).onClick.AddListener(() => SoundManager.Instance.ResumePausedAudio());
-		Button("Replay", menu.pausePanel, menu.ReplayAtLevel);
-		Button("MainMenu", menu.pausePanel, menu.ToMainMenu);
+		var leaves = new[] { Button("BackToGame", menu.pausePanel, menu.BackToGame),
+			Button("Replay", menu.pausePanel, menu.ReplayAtLevel), Button("MainMenu", menu.pausePanel, menu.ToMainMenu) };
+		foreach (var leave in leaves)
+			leave.onClick.AddListener(() => SoundManager.Instance.ResumePausedAudio());
 		Button(Add<NextLevel>("NextLevel", menu.winPanel).gameObject);
 
 		var runner = Obj("Runner", null, true, 10, -4);

@@ -14,13 +14,19 @@ sealed class Game
 	readonly Host host;
 	public readonly string Data = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 
-	public Game(params string[] commands)
+	public Game(params string[] commands) : this("Menu", commands) { }
+
+	Game(string scene, string[] commands)
 	{
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Data);
 		Console.SetOut(output);
-		host = new Host();
+		host = new Host(scene);
+		Assert.DoesNotContain("Exception", Output);
 		Run(commands);
 	}
+
+	/// <summary>A run that starts at the scene, as the start command's argument does.</summary>
+	public static Game At(string scene, params string[] commands) { return new Game(scene, commands); }
 
 	public string Output { get { return output.ToString(); } }
 

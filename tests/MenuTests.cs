@@ -181,6 +181,9 @@ public class MenuTests
 		// Within an act the paused music is not restarted; a new act starts its clip.
 		game.Run("load LVL_2_1", "click PauseButton", "load LVL_2_2");
 		Assert.Contains("audio=act_2:paused", game.Show("SoundManager"));
+		// Replay reloads the level with the same clip, so it must resume the paused music.
+		game.Run("click PauseButton", "click Replay");
+		Assert.Contains("audio=act_2:playing", game.Show("SoundManager"));
 		game.Run("load LVL_3_1");
 		Assert.Contains("audio=act_3:playing", game.Show("SoundManager"));
 		game.Run("load LVL_1_2");
@@ -221,7 +224,8 @@ public class MenuTests
 		Assert.StartsWith("Logo: inactive", game.Show("Logo"));
 		game.Run("click LoadLevel");
 		Assert.Equal("LVL_1_1", SceneManager.GetActiveScene().name);
-		game.Printed("load Tests");
+		// The Tests scene plays on its own, without the Menu's managers.
+		game = Game.At("Tests");
 		Assert.Equal("Clicked\n", game.Printed("click TestUi"));
 		game.Run("click RunTest");
 		Assert.Equal("Menu", SceneManager.GetActiveScene().name);
