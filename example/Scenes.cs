@@ -184,7 +184,7 @@ static class Scenes
 		skins.ShopItemPrefab = shopItem;
 		skins.ShopItemLayout = Obj("ShopLayout", skins.gameObject);
 
-		// Acts and their levels; LevelManager comes after its buttons, whose Start it follows.
+		// Acts and their levels; LevelManager comes before its buttons: the engine orders no Starts.
 		var acts = Add<ActController>("ActController", menu.levels);
 		acts.actPanel = Obj("ActPanel", menu.levels);
 		Button("BackToActs", menu.levels, acts.ToActPanel);
@@ -201,6 +201,9 @@ static class Scenes
 			actButton.closeIcon = Art<Sprite>("UI/act_closed");
 			actButton.levelPanel = act;
 			var buttons = new LevelButton[5];
+			var manager = Add<LevelManager>("LevelManager" + a, act);
+			manager.actNum = a;
+			manager.lvlBtns = buttons;
 			var markers = new GameObject[5];
 			for (int l = 1; l <= 5; l++)
 			{
@@ -212,9 +215,6 @@ static class Scenes
 				button.levelOpened = Art<Sprite>("UI/level_opened");
 				markers[l - 1] = Obj("Marker_" + a + "_" + l, act);
 			}
-			var manager = Add<LevelManager>("LevelManager" + a, act);
-			manager.actNum = a;
-			manager.lvlBtns = buttons;
 			var controller = Add<LevelController>("LevelController" + a, act);
 			controller.actName = "Act" + a;
 			controller.levelButtonOff = markers;
@@ -295,8 +295,8 @@ static class Scenes
 
 	static void Tests()
 	{
-		Achievements(null);
 		Add<AchievementsTest>("AchievementsTest");
+		Achievements(null);
 		Add<ProfileTest>("ProfileTest");
 		var testUi = Add<TestUi>("TestUi");
 		Button(testUi.gameObject, testUi.Click);

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Builds one UI entry per stored achievement and advances progress by list index. Instance is null
-/// until Start has run.
+/// until Awake has run.
 /// </summary>
 public class AchievemetnsManager : MonoBehaviour 
 {
@@ -24,7 +24,7 @@ public class AchievemetnsManager : MonoBehaviour
 
 	private AchievementsList achievementsList;
 
-	void Start ()
+	void Awake ()
 	{
 		instance = this;
 

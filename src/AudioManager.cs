@@ -26,10 +26,10 @@ public class AudioManager : MonoBehaviour
     public float SoundVolume =1f;
 
 	/// <summary>
-	/// Instance is set only in Start. DontDestroyOnLoad keeps this manager across scene loads. The
+	/// Instance is set only in Awake. DontDestroyOnLoad keeps this manager across scene loads. The
 	/// sliders only store the new volume values.
 	/// </summary>
-	void Start ()
+	void Awake ()
 	{
 		instance = this;
 

@@ -49,15 +49,14 @@ public class CompleteControl : MonoBehaviour {
        
         // The end screen shows for act 3, level 5, but the unlock steps below still run.
         if (level == 5 && act == 3) GameMenu.Instance.EndGame();
-        // Example: finishing act 1 level 4 sets LVL_1_5 to 1, then, with level now 5, also sets
-        // LVL_2_1 to 1.
+        // Example: finishing act 1 level 4 sets LVL_1_5 to 1; finishing level 5 sets LVL_2_1 to 1.
         if (level < 5)
         {
             level++;
             PlayerPrefs.SetInt("LVL_" + act + "_" + level, 1);
             Debug.Log(PlayerPrefs.GetInt("LVL_" + act + "_" + level));
         }
-        if (level >= 5)
+        else if (level >= 5)
         {
             act++;
             level = 1;

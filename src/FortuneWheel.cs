@@ -74,7 +74,7 @@ public class FortuneWheel : MonoBehaviour
 			speed-= subtrahend*Time.deltaTime;
 			IsItSpin();
 			recTransform.Rotate(Vector3.forward, speed);
-			ui.OpenPanel(ui.wheelblockPanel);
+			if (spin) ui.OpenPanel(ui.wheelblockPanel);
 			
 	}
 

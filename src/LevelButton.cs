@@ -15,9 +15,9 @@ public class LevelButton : MonoBehaviour
     int actNumber;
 
 	/// <summary>
-	/// Starts out locked; LevelManager calls run later and may change the sprite.
+	/// Starts out locked as it wakes; LevelManager's Start runs later and may change the sprite.
 	/// </summary>
-	void Start ()
+	void Awake ()
     {
        img = GetComponent<Image>();
        btn = GetComponent<Button>();

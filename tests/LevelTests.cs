@@ -113,11 +113,11 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void FinishingLevelsFourAndFiveOpensTheNextActAndTheLastLevelShowsTheEnd()
+	public void FinishingLevelFiveOpensTheNextActAndTheLastLevelShowsTheEnd()
 	{
 		var game = new Game("load LVL_1_4", "key Q");
 		Assert.Equal(1, PlayerPrefs.GetInt("LVL_1_5"));
-		Assert.Equal(1, PlayerPrefs.GetInt("LVL_2_1"));
+		Assert.Equal(0, PlayerPrefs.GetInt("LVL_2_1"));
 		game.Run("load LVL_2_5", "key Q");
 		Assert.Equal(1, PlayerPrefs.GetInt("LVL_3_1"));
 		game.Run("key N");

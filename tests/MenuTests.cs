@@ -91,8 +91,11 @@ public class MenuTests
 		game.Run("net on", "click WatchVideo", "click WatchVideo", "click InsertCoin", "click InsertCoin");
 		Assert.Equal(1, SaveData.Coins);
 		Assert.Contains("triggers=Insert", game.Show("Coin"));
-		game.Run("click Spin", "wait 6");
+		game.Run("click Spin", "wait 1");
+		Assert.StartsWith("WheelBlock: active", game.Show("WheelBlock"));
+		game.Run("wait 5");
 		Assert.False(Game.Find("Wheel").GetComponent<FortuneWheel>().spin);
+		Assert.StartsWith("WheelBlock: inactive", game.Show("WheelBlock"));
 		Assert.Equal(0, SaveData.WasCoinInsert);
 		// The spin stops at 115 degrees, a crystal sector.
 		Assert.Contains("text=\"you get 3 crystal\"", game.Show("PrizePanel"));
@@ -224,8 +227,9 @@ public class MenuTests
 		Assert.StartsWith("Logo: inactive", game.Show("Logo"));
 		game.Run("click LoadLevel");
 		Assert.Equal("LVL_1_1", SceneManager.GetActiveScene().name);
-		// The Tests scene plays on its own, without the Menu's managers.
+		// The Tests scene plays on its own, without the Menu's managers, and AchievementsTest still adds its step.
 		game = Game.At("Tests");
+		Assert.Contains("<Progress>1</Progress>", game.File("achievements.xml"));
 		Assert.Equal("Clicked\n", game.Printed("click TestUi"));
 		game.Run("click RunTest");
 		Assert.Equal("Menu", SceneManager.GetActiveScene().name);
